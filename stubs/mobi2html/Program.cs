@@ -58,7 +58,7 @@ namespace mobi2html
                         count += 1;
                     }
                 }
-                Console.Error.WriteLine("Wrote " + count + " files.");
+                Console.Error.WriteLine("Files written: " + count);
                 return 0;
             }
             catch (Exception ex)
