@@ -39,6 +39,17 @@ namespace MobiToEpub.Tests
         }
 
         [Fact]
+        public void SaveAsPutsTheChosenNameInEpubFile()
+        {
+            string epub = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".epub");
+            using (var form = FormDriver.Open())
+            {
+                form.Choose("epubButton", "saveFileDialog", epub);
+                Assert.Equal(epub, form.Get<TextBox>("epubTextBox").Text);
+            }
+        }
+
+        [Fact]
         public void ConvertChecksItsInputsInOrder()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

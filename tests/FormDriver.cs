@@ -52,14 +52,30 @@ namespace MobiToEpub.Tests
         }
 
         /// <summary>
+        /// 点击按钮，在它打开的文件窗口中输入文件名并确定
+        /// </summary>
+        public static void Choose(this ConvertForm form, string button, string dialog, string filename)
+        {
+            var fileDialog = form.Get<FileDialog>(dialog);
+            var dialogForm = typeof(CommonDialog).GetField("form", Private);
+            WithTimer(() => form.Get<Button>(button).PerformClick(), () =>
+            {
+                if (((Form)dialogForm.GetValue(fileDialog)).Visible)
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(fileDialog)).Text = filename;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(fileDialog)).PerformClick();
+                }
+            });
+        }
+
+        /// <summary>
         /// 执行 action，依次用 answers 回答其中的消息框（没有时回答 "OK"），返回消息框中的文字
         /// </summary>
         public static List<string> Answering(Action action, params string[] answers)
         {
             var messages = new List<string>();
             var answered = new HashSet<Form>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
+            WithTimer(action, () =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && answered.Add(f)).ToList())
                 {
@@ -67,7 +83,17 @@ namespace MobiToEpub.Tests
                     string answer = messages.Count <= answers.Length ? answers[messages.Count - 1] : "OK";
                     box.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
                 }
-            };
+            });
+            return messages;
+        }
+
+        /// <summary>
+        /// 执行 action；其中的窗口打开时，tick 每 50 毫秒执行一次
+        /// </summary>
+        static void WithTimer(Action action, Action tick)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) => tick();
             timer.Start();
             try
             {
@@ -77,7 +103,6 @@ namespace MobiToEpub.Tests
             {
                 timer.Dispose();
             }
-            return messages;
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using brivolin;
@@ -12,15 +13,17 @@ namespace MobiToEpub.Tests
 
         static string[] Read(ConvertForm form)
         {
-            return System.Array.ConvertAll(Fields, name => form.Get<TextBox>(name).Text);
+            return Array.ConvertAll(Fields, name => form.Get<TextBox>(name).Text);
         }
 
         [Fact]
-        public void OpenFillsEveryFieldThroughClearHTML()
+        public void OpenFillsThePathsAndEveryFieldThroughClearHTML()
         {
             using (var form = FormDriver.Open())
             {
-                form.Call("OpenMobi", FormDriver.Book("book.mobi"));
+                form.Choose("mobiButton", "openFileDialog", FormDriver.Book("book.mobi"));
+                Assert.Equal(FormDriver.Book("book.mobi"), form.Get<TextBox>("mobiTextBox").Text);
+                Assert.Equal(FormDriver.Book("book.epub"), form.Get<TextBox>("epubTextBox").Text);
                 Assert.Equal(new[] { "Jane Doe", "Brivolin Press", "Fiction", "2020-05-01", "All rights reserved", "Library",
                     "The Updated Title", "A small caf book" }, Read(form));
             }
@@ -31,7 +34,7 @@ namespace MobiToEpub.Tests
         {
             using (var form = FormDriver.Open())
             {
-                form.Call("OpenMobi", FormDriver.Book("sparse.mobi"));
+                form.Choose("mobiButton", "openFileDialog", FormDriver.Book("sparse.mobi"));
                 Assert.Equal(new[] { "", "", "", "", "", "", "Only A Title", "Just a description" }, Read(form));
             }
         }
@@ -43,8 +46,8 @@ namespace MobiToEpub.Tests
             File.WriteAllText(notABook, "This is not a MOBI book, only some text that is long enough to hold a header.".PadRight(300, '.'));
             using (var form = FormDriver.Open())
             {
-                form.Call("OpenMobi", FormDriver.Book("book.mobi"));
-                form.Call("OpenMobi", notABook);
+                form.Choose("mobiButton", "openFileDialog", FormDriver.Book("book.mobi"));
+                form.Choose("mobiButton", "openFileDialog", notABook);
                 Assert.All(Read(form), text => Assert.Equal("", text));
             }
             File.Delete(notABook);
