@@ -74,6 +74,8 @@ namespace SharpEpub
         static readonly XNamespace OPF = "http://www.idpf.org/2007/opf";
         static readonly XNamespace DC = "http://purl.org/dc/elements/1.1/";
         static readonly XNamespace NCX = "http://www.daisy.org/z3986/2005/ncx/";
+        const string Container = "<?xml version=\"1.0\"?><container version=\"1.0\" xmlns=\"urn:oasis:names:tc:opendocument:xmlns:container\">"
+            + "<rootfiles><rootfile full-path=\"OEBPS/content.opf\" media-type=\"application/oebps-package+xml\"/></rootfiles></container>";
 
         static readonly Dictionary<string, string> MediaTypes = new Dictionary<string, string>
         {
@@ -165,11 +167,6 @@ namespace SharpEpub
                 new XElement(NCX + "head", new XElement(NCX + "meta", new XAttribute("name", "dtb:uid"), new XAttribute("content", identifier))),
                 new XElement(NCX + "docTitle", new XElement(NCX + "text", title)),
                 navMap));
-            var container = new XDocument(new XElement(XName.Get("container", "urn:oasis:names:tc:opendocument:xmlns:container"), new XAttribute("version", "1.0"),
-                new XElement(XName.Get("rootfiles", "urn:oasis:names:tc:opendocument:xmlns:container"),
-                    new XElement(XName.Get("rootfile", "urn:oasis:names:tc:opendocument:xmlns:container"),
-                        new XAttribute("full-path", "OEBPS/content.opf"), new XAttribute("media-type", "application/oebps-package+xml")))));
-
             using (var zip = new ZipOutputStream(File.Create(filename)))
             {
                 zip.UseZip64 = UseZip64.Off;
@@ -181,7 +178,7 @@ namespace SharpEpub
                 zip.PutNextEntry(new ZipEntry("mimetype") { CompressionMethod = CompressionMethod.Stored, Size = mimetype.Length, Crc = crc.Value });
                 zip.Write(mimetype, 0, mimetype.Length);
 
-                AddEntry(zip, "META-INF/container.xml", Encoding.UTF8.GetBytes(container.ToString()));
+                AddEntry(zip, "META-INF/container.xml", Encoding.UTF8.GetBytes(Container));
                 AddEntry(zip, "OEBPS/content.opf", Encoding.UTF8.GetBytes(opf.ToString()));
                 AddEntry(zip, "OEBPS/toc.ncx", Encoding.UTF8.GetBytes(ncx.ToString()));
                 foreach (var file in files)
